@@ -78,8 +78,8 @@ namespace EasyImages
             try
             {
                 // Parsed with the current culture. Empty, non-numeric or out-of-range text falls
-                // back to 10. Zero or negative values pass through unchanged, and "12.5" gives
-                // 12.5f.
+                // back to 10. The camera refuses zero or negative values, so they fall back to 10
+                // too, and "12.5" gives 12.5f.
                 float fps = float.Parse(textBox1.Text);
                 c.FramesPerSecond = fps;
             }
