@@ -22,6 +22,7 @@ namespace EasyImages
             c = new Camera(this);
             icon = new NotifyIcon();
             icon.Text = "Camera Server";
+            icon.Icon = Icon;
             icon.Click += icon_Click;
             thread = new System.Threading.Thread(doWork);
         }
@@ -36,19 +37,19 @@ namespace EasyImages
 
         }
         /// <summary>
-        /// On clicking the tray icon, bring the window up and make the icon invisible.
+        /// On clicking the tray icon, bring the window up, then make the icon invisible.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         void icon_Click(object sender, EventArgs e)
         {
 
-            icon.Visible = false;
             Visible = true;
             WindowState = FormWindowState.Normal;
             this.Activate();
             this.Show();
             this.BringToFront();
+            icon.Visible = false;
         }
         /// <summary>
         /// Reads the resolution, rate and name straight from the form's controls, so it runs on the
@@ -110,8 +111,18 @@ namespace EasyImages
         {
         }
 
+        /// <summary>
+        /// On minimizing, hide the window and show the tray icon, whose click brings it back. Mono
+        /// raises SizeChanged as still Minimized while icon_Click shows the window, so the icon
+        /// stays visible until the window is back and nothing is hidden while it is.
+        /// </summary>
         private void CameraServer_SizeChanged(object sender, EventArgs e)
         {
+            if (WindowState == FormWindowState.Minimized && !icon.Visible)
+            {
+                icon.Visible = true;
+                Hide();
+            }
         }
 
         private void radioButton1_CheckedChanged(object sender, EventArgs e)

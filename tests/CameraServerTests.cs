@@ -156,6 +156,25 @@ public class CameraServerTests : IDisposable
         Assert.Equal(new Size(640, 480), Find<PictureBox>("displaybox").Image.Size);
     }
 
+    [Fact]
+    public void MinimizeHidesToTrayAndIconClickBringsBack()
+    {
+        Check("testBox", true);
+        form.WindowState = FormWindowState.Minimized;
+        Pump(500);
+        NotifyIcon icon = (NotifyIcon)Field("icon");
+        Assert.False(form.Visible);
+        Assert.True(icon.Visible);
+        Assert.NotNull(icon.Icon);
+
+        typeof(CameraServer).GetMethod("icon_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { icon, EventArgs.Empty });
+        Pump(500);
+        Assert.True(form.Visible);
+        Assert.Equal(FormWindowState.Normal, form.WindowState);
+        Assert.False(icon.Visible);
+        Assert.Equal("Camera Status: Running", Status());
+    }
+
     [Theory]
     [InlineData("", 10f)]
     [InlineData("0", 10f)]
