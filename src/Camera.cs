@@ -66,7 +66,7 @@ namespace EasyImages
         /// </summary>
         internal static int Interval(float framesPerSecond)
         {
-            return (int)Math.Max(1, Math.Min(int.MaxValue, 1000 / framesPerSecond));
+            return (int)Math.Max(1, Math.Min(int.MaxValue, 1000.0 / framesPerSecond));
         }
 
         /// <summary>

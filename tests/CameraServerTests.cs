@@ -179,7 +179,8 @@ public class CameraServerTests : IDisposable
     [InlineData("", 10f)]
     [InlineData("0", 10f)]
     [InlineData("12.5", 12.5f)]
-    public void FrameRateFallsBackToTenWhenNotAboveZero(string text, float expected)
+    [InlineData("100000", 100000f)]
+    public void FrameRateIsTakenAboveZeroAndFallsBackToTenElse(string text, float expected)
     {
         Find<TextBox>("textBox1").Text = text;
         Check("testBox", true);
