@@ -149,13 +149,17 @@ namespace EasyImages
         private void CameraServer_FormClosing(object sender, FormClosingEventArgs e)
         {
             //Stop doing work
-            if (StartCheck.Checked == true)
+            if (StartCheck.Checked == true || testBox.Checked == true)
             {
                 // Hides the tray icon so it is not left in the notification area after the form
                 // closes.
                 icon.Visible = false;
                 thread = null;
                 c.Stop();
+            }
+            if (cc != null)
+            {
+                cc.Stop();
             }
         }
 

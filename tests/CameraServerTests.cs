@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Reflection;
 using System.Windows.Forms;
@@ -22,9 +23,12 @@ public class CameraServerTests : IDisposable
 
     public void Dispose()
     {
-        Check("StartCheck", false);
-        Check("testBox", false);
-        form.Close();
+        if (!form.IsDisposed)
+        {
+            Check("StartCheck", false);
+            Check("testBox", false);
+            form.Close();
+        }
         form.Dispose();
     }
 
@@ -140,6 +144,15 @@ public class CameraServerTests : IDisposable
         Check("ShowVideo", false);
         Assert.Equal(210, form.Height);
         Assert.Null(Field("cc"));
+    }
+
+    [Fact]
+    public void ClosingTheFormStopsTheTestPatternAndThePreview()
+    {
+        Check("testBox", true);
+        Check("ShowVideo", true);
+        form.Close();
+        Assert.Throws<FileNotFoundException>(() => MemoryMappedFile.OpenExisting("DefaultCamera"));
     }
 
     [Fact]
