@@ -81,8 +81,7 @@ namespace EasyImages
                 // Parsed with the current culture. Empty, non-numeric or out-of-range text falls
                 // back to 10. The camera refuses zero or negative values, so they fall back to 10
                 // too, and "12.5" gives 12.5f.
-                float fps = float.Parse(textBox1.Text);
-                c.FramesPerSecond = fps;
+                c.FramesPerSecond = float.Parse(textBox1.Text);
             }
             catch (Exception)
             {
@@ -239,8 +238,7 @@ namespace EasyImages
                 {
                     // Uses the same fallback as doWork. textBox1 is locked while the feed runs, so
                     // both read the same text.
-                    float fps = float.Parse(textBox1.Text);
-                    cc.FramesPerSecond = fps;
+                    cc.FramesPerSecond = float.Parse(textBox1.Text);
                 }
                 catch (Exception)
                 {
